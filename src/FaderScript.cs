@@ -85,13 +85,14 @@ public class FaderScript : MonoBehaviour {
 		FadingOut = false;
 		FadingIn = true;
 		
+		float oldFadeTimerMax = CurrentFadeTimerMax;
 		CurrentFadeTimerMax = FadeTimeOverride;
 		
 		// A fade cut short is shortened to match the current alpha, e.g. a 2 s override with alpha
 		// 0.5 and half the old timer left gives 0.5 s.
 		if (CurrentFadeTimer > 0)
 		{
-			FadeTimeOverride *= GetAlphaValue() * (CurrentFadeTimer/CurrentFadeTimerMax);
+			FadeTimeOverride *= GetAlphaValue() * (CurrentFadeTimer/oldFadeTimerMax);
 		}
 		
 		CurrentFadeTimer = FadeTimeOverride;
@@ -110,11 +111,12 @@ public class FaderScript : MonoBehaviour {
 		FadingOut = true;
 		FadingIn = false;
 		
+		float oldFadeTimerMax = CurrentFadeTimerMax;
 		CurrentFadeTimerMax = FadeTimeOverride;
 
 		if (CurrentFadeTimer > 0)
 		{
-			FadeTimeOverride *= GetAlphaValue() * (CurrentFadeTimer/CurrentFadeTimerMax);
+			FadeTimeOverride *= GetAlphaValue() * (CurrentFadeTimer/oldFadeTimerMax);
 		}
 		
 		CurrentFadeTimer = FadeTimeOverride;

@@ -1,0 +1,5 @@
+public enum PRESS_TYPE
+{
+	BOUNDINGBOX,
+	BOX
+}
