@@ -77,11 +77,11 @@ public class ButtonBase : MonoBehaviour {
 
 		if (CustomTouch.CheckColliderTouch(collider2D, ButtonType) || Input.GetKeyDown(EquivalentKey))
 		{
-			// IsPressed is set before OnPress runs, so the base OnPress returns early for NO_TOUCH
-			// buttons and plays no sound.
-			IsPressed = true;
-			
+			// IsPressed is set after OnPress runs, so the base OnPress still plays the sound of a
+			// NO_TOUCH button on a fresh press.
 			OnPress();
+
+			IsPressed = true;
 
 			if (ResetType == BUTTON_RESET_TYPE.TIMER)
 			{

@@ -71,12 +71,14 @@ public class ButtonTests : Scene
 	{
 		ButtonBase button = Button<ButtonBase>();
 		button.ResetType = ButtonBase.BUTTON_RESET_TYPE.NO_TOUCH;
+		button.SoundEffect = "Click";
 		Frames(1);
 
 		Click(Centre);
 		Input.SetTouches(Miss);
 		Frames(1);
 		Assert.True(button.IsPressed);
+		Assert.Equal(new[] { "Click" }, AudioSource.played);
 
 		Frames(1);
 		Assert.False(button.IsPressed);
