@@ -52,10 +52,10 @@ public class InputManager : MonoBehaviour
 
 		// Opposite directions can both be true only if both signs were seen, so up and down are
 		// exclusive per frame.
-		_up = vertAxis > 0 && !_upLocked ? true : false;
-		_down = vertAxis < 0 && !_downLocked ? true : false;
-		_left = horizAxis < 0 && !_leftLocked ? true : false;
-		_right = horizAxis > 0 && !_rightLocked ? true : false;
+		_up = vertAxis > 0 && !_upLocked;
+		_down = vertAxis < 0 && !_downLocked;
+		_left = horizAxis < 0 && !_leftLocked;
+		_right = horizAxis > 0 && !_rightLocked;
 		// Buttons use GetButtonDown, so they are true only on the frame the button goes down.
 		_attack = !_attackLocked && Input.GetButtonDown(ATTACK);
 		_secondary = !_secondaryLocked && Input.GetButtonDown(SECONDARY);
